@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Camerafollowstart : MonoBehaviour
+{
+    void OnTriggerEnter()
+    {
+        FindObjectOfType<CameraController>().IsFollow = true;
+    }
+
+}
