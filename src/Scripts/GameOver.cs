@@ -335,9 +335,10 @@ public class GameOver : MonoBehaviour {
                 }
             }
             PlayerPrefs.SetInt("currentplayingball", GetNewBall[0]);
+            SomeDataModel NewBallData = container.dataList[GetNewBall[0]];
             container.dataList.RemoveAt(GetNewBall[0]);
             UnityEngine.PlayerPrefs.SetInt("totaldiamondcollection", PlayerPrefs.GetInt("totaldiamondcollection") - 400);
-            container.dataList.Insert(GetNewBall[0], new SomeDataModel(GetNewBall[0], true, container.dataList[GetNewBall[0]].ballType, container.dataList[GetNewBall[0]]._CountryName));
+            container.dataList.Insert(GetNewBall[0], new SomeDataModel(GetNewBall[0], true, NewBallData.ballType, NewBallData._CountryName));
             container = new ListContainer(container.dataList);
             json = JsonUtility.ToJson(container);
             UnityEngine.PlayerPrefs.SetString("balldata", json);
@@ -381,10 +382,11 @@ public class GameOver : MonoBehaviour {
                 }
             }
             PlayerPrefs.SetInt("currentplayingball", GetNewBall[0]);
+            SomeDataModel NewBallData = container.dataList[GetNewBall[0]];
             container.dataList.RemoveAt(GetNewBall[0]);
             UnityEngine.PlayerPrefs.SetInt("rereballcount", GetNewBall[0] - 47);
             UnityEngine.PlayerPrefs.SetInt("totaljump", UnityEngine.PlayerPrefs.GetInt("totaljump") - (UnityEngine.PlayerPrefs.GetInt("rereballcount") * 400));
-            container.dataList.Insert(GetNewBall[0], new SomeDataModel(GetNewBall[0], true, container.dataList[GetNewBall[0]].ballType, container.dataList[GetNewBall[0]]._CountryName));
+            container.dataList.Insert(GetNewBall[0], new SomeDataModel(GetNewBall[0], true, NewBallData.ballType, NewBallData._CountryName));
             container = new ListContainer(container.dataList);
             json = JsonUtility.ToJson(container);
             UnityEngine.PlayerPrefs.SetString("balldata", json);

@@ -366,6 +366,16 @@ public class GameController : MonoBehaviour
 
 	public void CreateDiamond(GameObject Parent)
 	{
+		int Count = Random.Range(3, 6);
+		float PosinZ = Parent.transform.position.z - 75;
+		PosinZ += Random.Range(50, 55);
+		for (int i = 0; i < Count; i++)
+		{
+			GameObject DiamondClone = Instantiate(Diamond);
+			DiamondClone.transform.position = new Vector3(Random.Range(-3f, 3f), 0.5f, PosinZ);
+			DiamondClone.transform.SetParent(RubyParent.transform, false);
+			PosinZ = PosinZ + 20f;
+		}
 	}
 
 	# region Up Score Anim Work

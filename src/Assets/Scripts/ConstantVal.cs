@@ -1,0 +1,4 @@
+public class ConstantVal
+{
+	public const string LeaderboardId = "rollon_best_score";
+}
