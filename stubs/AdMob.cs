@@ -1,6 +1,6 @@
 // Stand-in for the mobile plug-in's singleton base (SA.Common.Pattern) and its AdMob part (AndroidAdMobController,
 // GoogleMobileAdBanner): no ad network. Each ad shown prints a line; a loaded rewarded video plays through at once
-// when shown, raising the plug-in's events, and nothing happens when none is loaded.
+// and ends when shown, raising the plug-in's events, and nothing happens when none is loaded.
 using System;
 using UnityEngine;
 
@@ -56,12 +56,18 @@ public class AndroidAdMobController : SA.Common.Pattern.Singleton<AndroidAdMobCo
     public void LoadRewardedVideo() =>
         isRewardedVideoLoaded = Application.internetReachability != NetworkReachability.NotReachable;
 
+    // The video starts at once and ends, rewarded, on the next frame.
     public void ShowRewardedVideo()
     {
         if (!isRewardedVideoLoaded) return;
         isRewardedVideoLoaded = false;
         Debug.Log("[ad] rewarded video " + rewardedVideoUnitId + " shown");
         OnRewardedVideoStarted();
+        Invoke(nameof(EndRewardedVideo), 0);
+    }
+
+    void EndRewardedVideo()
+    {
         OnRewarded(rewardedVideoUnitId, 1);
         OnRewardedVideoAdClosed();
     }
