@@ -57,7 +57,7 @@ public static class GamePlay
         ball.AddComponent<LineRenderer>();
         ball.AddComponent<trialrendrer>();
         BallAction action = ball.AddComponent<BallAction>();
-        action.color = new Color[] { new Color(1, 0.3f, 0.3f), new Color(1, 0.6f, 0), new Color(1, 1, 0.2f), new Color(0.3f, 0.8f, 0.3f), new Color(0.3f, 0.5f, 1), new Color(0.7f, 0.3f, 1) };
+        action.color = new Color[] { new Color(1, 0.3f, 0.3f, 1), new Color(1, 0.6f, 0, 1), new Color(1, 1, 0.2f, 1), new Color(0.3f, 0.8f, 0.3f, 1), new Color(0.3f, 0.5f, 1, 1), new Color(0.7f, 0.3f, 1, 1) };
         action.TrailRendererInsit = Make("Trail");
         action.TrailRendererInsit.AddComponent<TrailRenderer>();
         action.TrailRendererInsit.AddComponent<TrailScript>().yPos = 0.2f;

@@ -129,7 +129,7 @@ namespace UnityEngine
                 foreach (Component c in g.components) c.destroyed = true;
             }
             objects.Clear(); behaviours.Clear(); colliders.Clear(); coroutines.Clear(); invokes.Clear();
-            toDestroy.Clear(); touching.Clear(); scenes.Clear(); Exceptions.Clear();
+            toDestroy.Clear(); touching.Clear(); Boxes.Clear(); scenes.Clear(); Exceptions.Clear();
             frame = 0; time = 0; sceneName = ""; pendingScene = null;
             Time.timeScale = 1; Time.deltaTime = 0;
             QuitRequested = false;
@@ -282,10 +282,10 @@ namespace UnityEngine
         internal static void AddInvoke(MonoBehaviour owner, string method, float delay, float rate) =>
             invokes.Add(new Invocation { Owner = owner, Method = method, At = time + delay, Rate = rate });
 
-        internal static void CancelInvoke(MonoBehaviour owner, string method)
+        internal static void CancelInvoke(MonoBehaviour owner)
         {
             foreach (Invocation i in invokes)
-                if (i.Owner == owner && (method == null || i.Method == method)) i.Cancelled = true;
+                if (i.Owner == owner) i.Cancelled = true;
         }
 
         // A repeating invoke runs at most once a frame.
@@ -313,7 +313,7 @@ namespace UnityEngine
             return null;
         }
 
-        internal static void Box(Collider c, out Vector3 min, out Vector3 max)
+        static void Box(Collider c, out Vector3 min, out Vector3 max)
         {
             Vector3 p = c.transform.position, s = c.transform.localScale;
             Vector3 half = new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)) / 2;
@@ -321,23 +321,28 @@ namespace UnityEngine
             max = p + half;
         }
 
-        internal static List<Collider> LiveColliders() =>
-            colliders.Where(c => !c.destroyed && c.gameObject.activeInHierarchy).ToList();
+        // The boxes of the active colliders as the last physics step saw them; raycasts look at these.
+        internal static readonly List<(Collider collider, Vector3 min, Vector3 max)> Boxes = new List<(Collider, Vector3, Vector3)>();
 
         static void RunPhysics()
         {
-            List<Collider> live = LiveColliders();
+            List<Collider> live = colliders.Where(c => !c.destroyed && c.gameObject.activeInHierarchy).ToList();
+            Boxes.Clear();
+            foreach (Collider c in live)
+            {
+                Box(c, out Vector3 min, out Vector3 max);
+                Boxes.Add((c, min, max));
+            }
+            Rigidbody[] bodies = live.Select(Body).ToArray();
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < live.Count; i++)
             {
-                Rigidbody body = Body(live[i]);
-                if (body is null) continue;
-                Box(live[i], out Vector3 amin, out Vector3 amax);
+                if (bodies[i] is null) continue;
+                (_, Vector3 amin, Vector3 amax) = Boxes[i];
                 for (int j = 0; j < live.Count; j++)
                 {
-                    Rigidbody other = Body(live[j]);
-                    if (ReferenceEquals(other, body) || (!(other is null) && j < i)) continue;
-                    Box(live[j], out Vector3 bmin, out Vector3 bmax);
+                    if (ReferenceEquals(bodies[j], bodies[i]) || (!(bodies[j] is null) && j < i)) continue;
+                    (_, Vector3 bmin, Vector3 bmax) = Boxes[j];
                     if (amin.x < bmax.x && bmin.x < amax.x && amin.y < bmax.y && bmin.y < amax.y && amin.z < bmax.z && bmin.z < amax.z)
                         now.Add((live[i], live[j]));
                 }

@@ -30,8 +30,6 @@ namespace UnityEngine
 
         public override int GetHashCode() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
 
-        public override string ToString() => name + " (" + GetType().Name + ")";
-
         public static T Instantiate<T>(T original) where T : Object => Engine.Instantiate(original);
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
@@ -67,8 +65,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfValue = true, prefab, keepOnLoad;
         public string tag = "Untagged";
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
@@ -166,32 +162,20 @@ namespace UnityEngine
 
         public Vector3 localEulerAngles { get => localEulerValue; set => localEulerValue = value; }
 
-        public Vector3 eulerAngles
-        {
-            get => parentValue is null ? localEulerValue : parentValue.eulerAngles + localEulerValue;
-            set => localEulerValue = parentValue is null ? value : value - parentValue.eulerAngles;
-        }
-
         public void Rotate(Vector3 eulers) => localEulerValue += eulers;
 
         public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new Vector3(xAngle, yAngle, zAngle));
 
         public Transform parent { get => parentValue; set => SetParent(value, true); }
 
-        public void SetParent(Transform parent) => SetParent(parent, true);
-
         public void SetParent(Transform parent, bool worldPositionStays)
         {
             bool was = gameObject.activeInHierarchy;
-            Vector3 world = position, worldEuler = eulerAngles;
+            Vector3 world = position;
             parentValue?.children.Remove(this);
             parentValue = parent;
             parent?.children.Add(this);
-            if (worldPositionStays)
-            {
-                position = world;
-                eulerAngles = worldEuler;
-            }
+            if (worldPositionStays) position = world;
             if (was != gameObject.activeInHierarchy) Engine.ActivationChanged(gameObject, !was);
         }
 
@@ -248,9 +232,8 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Engine.AddInvoke(this, methodName, time, repeatRate);
 
-        public void CancelInvoke() => Engine.CancelInvoke(this, null);
+        public void CancelInvoke() => Engine.CancelInvoke(this);
 
-        public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
     }
 
     public class YieldInstruction { }

@@ -50,7 +50,7 @@ namespace UnityEngine
             dirty = true;
         }
 
-        public static void Save()
+        internal static void Save()
         {
             if (!dirty) return;
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(FilePath)));
@@ -104,35 +104,33 @@ namespace UnityEngine
         {
             hitInfo = default;
             float best = maxDistance;
-            bool found = false;
-            float[] o = { origin.x, origin.y, origin.z }, d = { direction.x, direction.y, direction.z };
-            float length = (float)Math.Sqrt(d.Sum(v => v * v));
-            foreach (Collider c in Engine.LiveColliders())
+            float length = (float)Math.Sqrt(direction.x * direction.x + direction.y * direction.y + direction.z * direction.z);
+            Vector3 d = direction / length;
+            foreach ((Collider c, Vector3 min, Vector3 max) in Engine.Boxes)
             {
-                Engine.Box(c, out Vector3 min, out Vector3 max);
-                float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
-                if (Enumerable.Range(0, 3).All(i => o[i] >= lo[i] && o[i] <= hi[i])) continue;
                 float near = 0, far = best;
-                for (int i = 0; i < 3 && near <= far; i++)
-                {
-                    float dir = d[i] / length;
-                    if (dir == 0)
-                    {
-                        if (o[i] < lo[i] || o[i] > hi[i]) far = -1;
-                        continue;
-                    }
-                    float t1 = (lo[i] - o[i]) / dir, t2 = (hi[i] - o[i]) / dir;
-                    near = Math.Max(near, Math.Min(t1, t2));
-                    far = Math.Min(far, Math.Max(t1, t2));
-                }
-                if (near <= far)
-                {
-                    best = near;
-                    hitInfo = new RaycastHit { collider = c, distance = near };
-                    found = true;
-                }
+                Slab(origin.x, d.x, min.x, max.x, ref near, ref far);
+                Slab(origin.y, d.y, min.y, max.y, ref near, ref far);
+                Slab(origin.z, d.z, min.z, max.z, ref near, ref far);
+                bool inside = origin.x >= min.x && origin.x <= max.x && origin.y >= min.y && origin.y <= max.y
+                    && origin.z >= min.z && origin.z <= max.z;
+                if (inside || near > far || c.destroyed) continue;
+                best = near;
+                hitInfo = new RaycastHit { collider = c };
             }
-            return found;
+            return !(hitInfo.collider is null);
+        }
+
+        static void Slab(float origin, float direction, float min, float max, ref float near, ref float far)
+        {
+            if (direction == 0)
+            {
+                if (origin < min || origin > max) far = -1;
+                return;
+            }
+            float t1 = (min - origin) / direction, t2 = (max - origin) / direction;
+            near = Math.Max(near, Math.Min(t1, t2));
+            far = Math.Min(far, Math.Max(t1, t2));
         }
     }
 
