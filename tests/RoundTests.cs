@@ -47,6 +47,8 @@ public class RoundTests : Game
         Assert.True(Shown("Canvas/SwipeGesture"));
         Host.Wait(1);
         Assert.True(Ball.transform.position.z > 10);
+        Transform camera = Object.FindObjectOfType<CameraController>().transform;
+        float behind = Ball.transform.position.z - camera.position.z;
         Host.Drag(100);
         Assert.False(Shown("Canvas/SwipeGesture"));
         Assert.Equal(1, Ball.transform.position.x, 3);
@@ -55,6 +57,7 @@ public class RoundTests : Game
         for (int i = 0; i < 100 && GameController.Instance.Score == 0; i++) Host.Wait(0.1f);
         Assert.Equal(1, PlayerPrefs.GetInt("totaljump"));
         Assert.Equal("1", Text("ScorePanel/Score"));
+        Assert.Equal(behind, Ball.transform.position.z - camera.position.z, 3);
         Host.Wait(1.2f);
         Assert.Contains(GameController.Instance.TempRempClone, r => r.transform.position.z > Ball.transform.position.z + 100);
         Assert.Equal(-200, GameController.Instance.HighScoreAnimObj.transform.localPosition.y, 3);

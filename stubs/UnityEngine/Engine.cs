@@ -31,8 +31,6 @@ namespace UnityEngine
 
         public static NetworkReachability Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 
-        internal static double Now => time;
-
         internal class Invocation
         {
             public MonoBehaviour Owner;
