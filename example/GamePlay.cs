@@ -206,6 +206,7 @@ public static class GamePlay
         daily.Timer = Label(daily.gameObject, "Timer");
         daily.DiamondValue = Label(daily.gameObject, "DiamondValue");
         daily.DayButton = Enumerable.Range(1, 5).Select(n => Press(daily.gameObject, "Day" + n, () => daily.OnCliCkButton(n))).ToArray();
+        foreach (Button day in daily.DayButton) day.interactable = false;
         Press(daily.gameObject, "Close", () => daily.gameObject.SetActive(false));
 
         ui.Misson = Missions(canvas);

@@ -57,8 +57,10 @@ public class GameOverTests : Game
     {
         Launch(() => PlayerPrefs.SetInt("totaljump", 400));
         GameOverWith("RareBall");
+        int jumps = PlayerPrefs.GetInt("totaljump");
         Click("RareBall");
         Host.Wait(2.5f);
+        Assert.Equal(jumps - 400, PlayerPrefs.GetInt("totaljump"));
         Assert.Equal(49, PlayerPrefs.GetInt("currentplayingball"));
         Assert.True(BallData(49).LockType);
         Assert.Equal(2, PlayerPrefs.GetInt("rereballcount"));

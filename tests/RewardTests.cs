@@ -12,6 +12,8 @@ public class RewardTests : Game
         Assert.True(Shown("DailyReward"));
         Assert.StartsWith("3|", PlayerPrefs.GetString("dailyrewarddata"));
         Assert.Equal("DisableButton", UiManager.Instance.DailyReward.DayButton[3].GetComponent<UnityEngine.UI.Image>().sprite.name);
+        Assert.False(Host.Click("Day4"));
+        Assert.Equal(0, Diamonds);
         Click("Day3");
         Assert.Equal(300, Diamonds);
         Assert.False(UiManager.Instance.DailyReward.DayButton[2].interactable);

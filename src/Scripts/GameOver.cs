@@ -384,8 +384,8 @@ public class GameOver : MonoBehaviour {
             PlayerPrefs.SetInt("currentplayingball", GetNewBall[0]);
             SomeDataModel NewBallData = container.dataList[GetNewBall[0]];
             container.dataList.RemoveAt(GetNewBall[0]);
-            UnityEngine.PlayerPrefs.SetInt("rereballcount", GetNewBall[0] - 47);
             UnityEngine.PlayerPrefs.SetInt("totaljump", UnityEngine.PlayerPrefs.GetInt("totaljump") - (UnityEngine.PlayerPrefs.GetInt("rereballcount") * 400));
+            UnityEngine.PlayerPrefs.SetInt("rereballcount", GetNewBall[0] - 47);
             container.dataList.Insert(GetNewBall[0], new SomeDataModel(GetNewBall[0], true, NewBallData.ballType, NewBallData._CountryName));
             container = new ListContainer(container.dataList);
             json = JsonUtility.ToJson(container);
