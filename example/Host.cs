@@ -29,8 +29,8 @@ public static class Host
             case "quit": return false;
             case "show": Console.Write(Show()); break;
             case "click": Click(argument); break;
-            case "wait": Wait(float.Parse(argument, CultureInfo.InvariantCulture)); break;
-            case "drag": Drag(float.Parse(argument, CultureInfo.InvariantCulture)); break;
+            case "wait": if (Number(argument, out float seconds)) Wait(seconds); break;
+            case "drag": if (Number(argument, out float dx)) Drag(dx); break;
             case "key": Key(argument); break;
             default: Console.WriteLine("commands: show, click NAME, wait S, drag DX, key NAME, quit"); break;
         }
@@ -95,8 +95,20 @@ public static class Host
 
     public static void Key(string name)
     {
-        Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), name, true));
+        if (!Enum.TryParse(name, true, out KeyCode key) || !Enum.IsDefined(key))
+        {
+            Console.WriteLine("no key " + name);
+            return;
+        }
+        Engine.PressKey(key);
         Engine.Frame(FrameTime);
+    }
+
+    static bool Number(string text, out float value)
+    {
+        if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value)) return true;
+        Console.WriteLine("not a number: " + text);
+        return false;
     }
 
     static string Path(GameObject g) => g.transform.parent == null ? g.name : Path(g.transform.parent.gameObject) + "/" + g.name;

@@ -5,6 +5,13 @@ public class GameOverTests : Game
 {
     static SomeDataModel BallData(int id) => JsonUtility.FromJson<ListContainer>(PlayerPrefs.GetString("balldata")).dataList[id];
 
+    static void Unlock(int count)
+    {
+        ListContainer balls = JsonUtility.FromJson<ListContainer>(PlayerPrefs.GetString("balldata"));
+        for (int i = 0; i < count; i++) balls.dataList[i] = new SomeDataModel(i, true, balls.dataList[i].ballType, balls.dataList[i]._CountryName);
+        PlayerPrefs.SetString("balldata", JsonUtility.ToJson(balls));
+    }
+
     [Fact]
     public void NewBallUnlocksTheLowestLockedBallFor400Diamonds()
     {
@@ -27,9 +34,7 @@ public class GameOverTests : Game
     {
         Launch(() =>
         {
-            ListContainer balls = JsonUtility.FromJson<ListContainer>(PlayerPrefs.GetString("balldata"));
-            for (int i = 0; i < 29; i++) balls.dataList[i] = new SomeDataModel(i, true, balls.dataList[i].ballType, balls.dataList[i]._CountryName);
-            PlayerPrefs.SetString("balldata", JsonUtility.ToJson(balls));
+            Unlock(29);
             PlayerPrefs.SetInt("totaldiamondcollection", 400);
         });
         PlayToGameOver();
@@ -40,6 +45,24 @@ public class GameOverTests : Game
         Assert.Equal("FLAG", Text("GiftPopup/UIDATA/BallTYpeText"));
         Assert.Equal("IRISH", BallData(29)._CountryName);
         Assert.False(BallData(30).LockType);
+    }
+
+    [Fact]
+    public void NewBallAndRareBallDoNothingOnceEveryBallIsUnlocked()
+    {
+        Launch(() =>
+        {
+            Unlock(80);
+            PlayerPrefs.SetInt("totaldiamondcollection", 400);
+            PlayerPrefs.SetInt("totaljump", 400);
+        });
+        GameOverWith("RareBall");
+        int diamonds = Diamonds, jumps = PlayerPrefs.GetInt("totaljump");
+        Click("NewBall");
+        Click("RareBall");
+        Assert.Equal(diamonds, Diamonds);
+        Assert.Equal(jumps, PlayerPrefs.GetInt("totaljump"));
+        Assert.True(Shown("GameOver"));
     }
 
     [Fact]
@@ -101,6 +124,11 @@ public class GameOverTests : Game
         Host.Wait(2);
         Assert.Equal(0, coins.childCount);
         Assert.False(UiManager.Instance.GameOverScript.PresentReady.interactable);
+
+        int left = PlayerPrefs.GetInt("nextpresentin");
+        Click("GameOver/Mission");
+        Host.Wait(2);
+        Assert.Equal(left - 2, PlayerPrefs.GetInt("nextpresentin"));
     }
 
     [Fact]

@@ -49,17 +49,25 @@ public class MenuTests : Game
     [Fact]
     public void ShareSendsTheGamesLinkAndRateOpensItsPage()
     {
-        Launch(() => PlayerPrefs.SetInt("totaldiamondcollection", 400));
+        Launch(() => PlayerPrefs.SetInt("totaldiamondcollection", 800));
+        Click("MainMenu/Setting");
+        Click("SettingPopup/Back");
         Click("MainMenu/Share");
+        Assert.Single(Output.ToString().Split('\n'), line => line.StartsWith("[android]"));
         Assert.Contains("[android] com.unity3d.player.UnityPlayerActivity starts Intent { action=android.intent.action.SEND type=text/plain "
             + "android.intent.extra.SUBJECT=Roll On android.intent.extra.TEXT=https://play.google.com/store/apps/details?id=com.jaltalix.RollOn&hl=en }", Output.ToString());
 
         Click("MainMenu/BallShop");
         Click("Ball1");
         Host.Wait(2.5f);
+        Click("PlayViaShop");
+        Click("Ball2");
+        Host.Wait(2.5f);
+        Output.GetStringBuilder().Clear();
         Click("GiftPopup/UIDATA/Share");
         Click("Rate");
         Assert.Contains("android.intent.extra.TEXT=https://apps.example/details?id=com.example.rollon }", Output.ToString());
+        Assert.Single(Output.ToString().Split('\n'), line => line.StartsWith("[android]"));
         Assert.Contains("[open] https://social.example/game-maker-page", Output.ToString());
     }
 
@@ -110,10 +118,9 @@ public class MenuTests : Game
         Assert.True(Engine.QuitRequested);
         Assert.InRange(int.Parse(PlayerPrefs.GetString("gameexittime")), int.Parse(DateTime.Now.AddMinutes(-1).ToString("HHmm")), int.Parse(DateTime.Now.ToString("HHmm")));
 
-        int now = int.Parse(DateTime.Now.ToString("HHmm"));
-        PlayerPrefs.SetString("gameexittime", (now >= 10 ? now - 10 : now + 10).ToString("0000"));
+        PlayerPrefs.SetString("gameexittime", DateTime.Now.AddMinutes(DateTime.Now.TimeOfDay.TotalMinutes >= 70 ? -70 : 70).ToString("HHmm"));
         StartProcess();
-        Assert.Equal("1|4400", PlayerPrefs.GetString("dailyrewarddata"));
+        Assert.Contains(PlayerPrefs.GetString("dailyrewarddata"), new[] { "1|800", "1|740", "1|860" });
 
         Host.Key("Escape");
         Click("Exit");

@@ -18,7 +18,7 @@ public class RewardTests : Game
         Assert.Equal(300, Diamonds);
         Assert.False(UiManager.Instance.DailyReward.DayButton[2].interactable);
         Host.Wait(1);
-        Assert.Matches("^23:26:[0-9][0-9]$", Text("DailyReward/Timer"));
+        Assert.Matches("^23:59:5[0-9]$", Text("DailyReward/Timer"));
     }
 
     [Fact]
@@ -49,6 +49,8 @@ public class RewardTests : Game
         Host.Wait(0.1f);
         Assert.True(Shown("GameOver"));
         Assert.Equal("MISSION 2", Text("GameOver/Mission/MissionText"));
+        Click("GameOver/Mission");
+        Assert.Equal(3, PlayerPrefs.GetInt("mission1"));
     }
 
     [Fact]
@@ -81,6 +83,9 @@ public class RewardTests : Game
         Assert.False(UiManager.Instance.GameOverScript.MissionTimer.enabled);
         Click("GameOver/Mission");
         Click("FB");
+        Click("Misson/Close");
+        Click("GameOver/Mission");
+        Assert.Equal("MISSION COMPLETED", Text("Misson/MissionNo"));
         Click("CollectCoinBtn3");
         Click("Misson/Close");
         Host.Wait(2.1f);

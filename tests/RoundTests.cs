@@ -92,6 +92,18 @@ public class RoundTests : Game
     }
 
     [Fact]
+    public void TheOldestWallsGoFirst()
+    {
+        Launch();
+        GameController game = GameController.Instance;
+        for (int i = 0; i < 5; i++) game.CreateWall(67);
+        GameObject oldest = game.TempLeftWallList[67];
+        game.DestroyWall();
+        Assert.Equal(402, game.TempLeftWallList.Count);
+        Assert.Same(oldest, game.TempLeftWallList[0]);
+    }
+
+    [Fact]
     public void RestartStartsTheNextRoundAtOnceAndResetsMissionsDone()
     {
         Launch(() =>

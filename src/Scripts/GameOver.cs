@@ -77,16 +77,16 @@ public class GameOver : MonoBehaviour {
     }
     void OnEnable() {
         Singleton<AndroidAdMobController>.Instance.OnRewardedVideoAdClosed += close;
-        Singleton<AndroidAdMobController>.Instance.OnRewardedVideoStarted += loadvideo;
+        Singleton<AndroidAdMobController>.Instance.OnRewarded += loadvideo;
         Debug.Log(GetType().Name + " Attech ::AndroidAdMobController.Instance.OnRewardedVideoAdClosed");
     }
     void OnDisable() {
         Debug.Log(GetType().Name + " Detech :: AndroidAdMobController.Instance.OnRewardedVideoAdClosed");
         Singleton<AndroidAdMobController>.Instance.OnRewardedVideoAdClosed -= close;
-        Singleton<AndroidAdMobController>.Instance.OnRewardedVideoStarted -= loadvideo;
+        Singleton<AndroidAdMobController>.Instance.OnRewarded -= loadvideo;
         StopAllCoroutines();
     }
-    void loadvideo()
+    void loadvideo(string data, int a)
     {
         isvideoLaoded = true;
     }
@@ -334,6 +334,7 @@ public class GameOver : MonoBehaviour {
                     }
                 }
             }
+            if (GetNewBall.Count == 0) return;
             PlayerPrefs.SetInt("currentplayingball", GetNewBall[0]);
             SomeDataModel NewBallData = container.dataList[GetNewBall[0]];
             container.dataList.RemoveAt(GetNewBall[0]);
@@ -381,6 +382,7 @@ public class GameOver : MonoBehaviour {
                     }
                 }
             }
+            if (GetNewBall.Count == 0) return;
             PlayerPrefs.SetInt("currentplayingball", GetNewBall[0]);
             SomeDataModel NewBallData = container.dataList[GetNewBall[0]];
             container.dataList.RemoveAt(GetNewBall[0]);
@@ -435,12 +437,12 @@ public class GameOver : MonoBehaviour {
         coinAnimation.CoinAnim.coinShow();
         if (UiManager.Instance.TImerRoutine != null)
         {
-            StopCoroutine(UiManager.Instance.TImerRoutine);
+            UiManager.Instance.StopCoroutine(UiManager.Instance.TImerRoutine);
         }
         PlayerPrefs.SetInt("nextpresentin", Random.Range(300, 600));
         PlayerPrefs.SetInt("totaldiamondcollection", PlayerPrefs.GetInt("totaldiamondcollection") + 100);
         TotalDiamond.text = PlayerPrefs.GetInt("totaldiamondcollection").ToString();
-        UiManager.Instance.TImerRoutine = StartCoroutine(UiManager.Instance.PresentReadyTimer());
+        UiManager.Instance.TImerRoutine = UiManager.Instance.StartCoroutine(UiManager.Instance.PresentReadyTimer());
     }
 
     void Repeatwhiteline()

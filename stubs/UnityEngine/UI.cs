@@ -28,6 +28,8 @@ namespace UnityEngine.UI
 
             public void AddListener(Action call) => listeners.Add(call);
 
+            public void RemoveListener(Action call) => listeners.Remove(call);
+
             public void Invoke()
             {
                 foreach (Action call in listeners.ToArray()) call();

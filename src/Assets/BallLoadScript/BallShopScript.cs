@@ -20,16 +20,16 @@ public class BallShopScript : MonoBehaviour
     private void OnEnable()
     {
         AndroidAdMobController.Instance.OnRewardedVideoAdClosed += close;
-        AndroidAdMobController.Instance.OnRewardedVideoStarted += loadvideo;
+        AndroidAdMobController.Instance.OnRewarded += loadvideo;
         Debug.Log(GetType().Name + " Attech ::AndroidAdMobController.Instance.OnRewardedVideoAdClosed");
     }
     private void OnDisable()
     {
         Debug.Log(GetType().Name + " Detech ::AndroidAdMobController.Instance.OnRewardedVideoAdClosed");
         AndroidAdMobController.Instance.OnRewardedVideoAdClosed -= close;
-        AndroidAdMobController.Instance.OnRewardedVideoStarted -= loadvideo;
+        AndroidAdMobController.Instance.OnRewarded -= loadvideo;
     }
-    void loadvideo()
+    void loadvideo(string data, int a)
     {
         isvideoLaoded = true;
     }
@@ -76,6 +76,7 @@ public class BallShopScript : MonoBehaviour
         if (isvideoLaoded)
         {
             PlayerPrefs.SetInt("totaldiamondcollection", PlayerPrefs.GetInt("totaldiamondcollection") + 50);
+            TotalCoin.text = PlayerPrefs.GetInt("totaldiamondcollection").ToString();
             isvideoLaoded = false;
             LoadRewardedVideoAd();
         }

@@ -23,7 +23,7 @@ public class Dev_MissionScript : MonoBehaviour
     void OnEnable()
     {
         SA.Common.Pattern.Singleton<AndroidAdMobController>.Instance.OnRewardedVideoAdClosed += close;
-        SA.Common.Pattern.Singleton<AndroidAdMobController>.Instance.OnRewardedVideoStarted += loadvideo;
+        SA.Common.Pattern.Singleton<AndroidAdMobController>.Instance.OnRewarded += loadvideo;
         Debug.Log(GetType().Name + " Attech ::AndroidAdMobController.Instance.OnRewardedVideoAdClosed");
 
     }
@@ -31,7 +31,7 @@ public class Dev_MissionScript : MonoBehaviour
     {
         Debug.Log(GetType().Name + " Detech ::AndroidAdMobController.Instance.OnRewardedVideoAdClosed");
         SA.Common.Pattern.Singleton<AndroidAdMobController>.Instance.OnRewardedVideoAdClosed -= close;
-        SA.Common.Pattern.Singleton<AndroidAdMobController>.Instance.OnRewardedVideoStarted -= loadvideo;
+        SA.Common.Pattern.Singleton<AndroidAdMobController>.Instance.OnRewarded -= loadvideo;
         StopAllCoroutines();
     }
 
@@ -225,21 +225,6 @@ public class Dev_MissionScript : MonoBehaviour
 
     void MissionArrange()
     {
-        if (PlayerPrefs.GetInt("mission1") == 3)
-        {
-            PlayerPrefs.SetInt("mission1", 0);
-
-        }
-        if (PlayerPrefs.GetInt("mission2") == 3)
-        {
-            PlayerPrefs.SetInt("mission2", 0);
-
-        }
-        if (PlayerPrefs.GetInt("mission3") == 3)
-        {
-            PlayerPrefs.SetInt("mission3", 0);
-
-        }
         if (PlayerPrefs.GetInt("mission1") == 3 && PlayerPrefs.GetInt("mission2") == 3
             && PlayerPrefs.GetInt("mission3") == 3)
         {
@@ -373,7 +358,7 @@ public class Dev_MissionScript : MonoBehaviour
         {
             Mission2.GetComponent<Image>().sprite = PinkSprite;
             WatchVideoStartMission[1].gameObject.SetActive(false);
-            Mission1CompVideo.SetActive(false);
+            Mission2CompVideo.SetActive(false);
 
             SkipVideoBTN[1].gameObject.SetActive(false);
 
@@ -387,7 +372,7 @@ public class Dev_MissionScript : MonoBehaviour
         {
             Mission2.GetComponent<Image>().sprite = EnableSprite;
             WatchVideoStartMission[1].gameObject.SetActive(false);
-            Mission1CompVideo.SetActive(false);
+            Mission2CompVideo.SetActive(false);
 
             SkipVideoBTN[1].gameObject.SetActive(false);
             WatchTOUnlcok[1].gameObject.SetActive(false);
@@ -400,9 +385,10 @@ public class Dev_MissionScript : MonoBehaviour
             Mission2.GetComponent<Image>().sprite = DisableSprite;
         }
 
-        if (PlayerPrefs.GetInt("mission2") == 3 && PlayerPrefs.GetInt("mission1") == 3 && PlayerPrefs.GetInt("mission3") != 3)
+        if (PlayerPrefs.GetInt("mission2") == 3 && PlayerPrefs.GetInt("mission1") == 3 && PlayerPrefs.GetInt("mission3") == 0)
         {
             SkipVideoBTN[2].gameObject.SetActive(true);
+            SkipVideoBTN[2].interactable = true;
             Mission3.GetComponent<Image>().sprite = DisableSprite;
             WatchVideoStartMission[2].gameObject.SetActive(true);
 
@@ -465,7 +451,7 @@ public class Dev_MissionScript : MonoBehaviour
 
     }
 
-    void loadvideo()
+    void loadvideo(string data, int a)
     {
         isvideoLaoded = true;
     }

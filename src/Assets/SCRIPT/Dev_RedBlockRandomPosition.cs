@@ -11,7 +11,7 @@ public class Dev_RedBlockRandomPosition : MonoBehaviour
         float randomTime = Random.Range(0f, 300f);
         for (int i = 0; i < listOfMovableObj.Count; i++)
         {   
-            listOfMovableObj[i].localPosition = new Vector3(-Random.Range(-2, 2), listOfMovableObj[i].localPosition.y, listOfMovableObj[i].localPosition.z);
+            listOfMovableObj[i].localPosition = new Vector3(-Random.Range(-maxXMove, maxXMove), listOfMovableObj[i].localPosition.y, listOfMovableObj[i].localPosition.z);
         }
 
     }

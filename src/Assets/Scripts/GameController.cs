@@ -100,7 +100,7 @@ public class GameController : MonoBehaviour
 
 			if (value == 0)
 			{
-				int scoreValue = Score; if (scoreValue > 80)
+				int scoreValue = Score; if (scoreValue > 80 && scoreValue <= 800)
 				{
 					scoreValue /= 10;
 
@@ -114,7 +114,7 @@ public class GameController : MonoBehaviour
 					TempLeftWallList[i].GetComponent<Renderer>().material = Mat[SelectedMat[1]];
 					TempRightWallList[i].GetComponent<Renderer>().material = Mat[SelectedMat[1]];
 				}
-				else if (scoreValue > 20 && scoreValue < 41)
+				else if (scoreValue >= 20 && scoreValue < 41)
 				{
 					TempLeftWallList[i].GetComponent<Renderer>().material = Mat[SelectedMat[2]];
 					TempRightWallList[i].GetComponent<Renderer>().material = Mat[SelectedMat[2]];
@@ -133,14 +133,14 @@ public class GameController : MonoBehaviour
 			else
 			{
 				int scoreValue2 = Score;
-				if (scoreValue2 > 80) { scoreValue2 /= 10; }
+				if (scoreValue2 > 80 && scoreValue2 <= 800) { scoreValue2 /= 10; }
 				if (scoreValue2 > 800) { scoreValue2 /= 100; }
 				if (scoreValue2 >= 10 && scoreValue2 < 20)
 				{
 					TempLeftWallList[i].GetComponent<Renderer>().material = Mat[SelectedMat[1] + 1];
 					TempRightWallList[i].GetComponent<Renderer>().material = Mat[SelectedMat[1] + 1];
 				}
-				else if (scoreValue2 > 20 && scoreValue2 < 41)
+				else if (scoreValue2 >= 20 && scoreValue2 < 41)
 				{
 					TempLeftWallList[i].GetComponent<Renderer>().material = Mat[SelectedMat[2] + 1];
 					TempRightWallList[i].GetComponent<Renderer>().material = Mat[SelectedMat[2] + 1];
@@ -216,19 +216,19 @@ public class GameController : MonoBehaviour
 			if (value1 == 0)
 			{
 				int scoreValue3 = Score;
-				if (scoreValue3 > 80) { scoreValue3 /= 10; }
+				if (scoreValue3 > 80 && scoreValue3 <= 800) { scoreValue3 /= 10; }
 				if (scoreValue3 > 800) { scoreValue3 /= 100; }
 				if (scoreValue3 < 10)
 				{
 					clone1.GetComponent<Renderer>().material = Mat[SelectedMat[0]];
 					clone2.GetComponent<Renderer>().material = Mat[SelectedMat[0]];
 				}
-				else if (scoreValue3 > 10 && scoreValue3 < 20)
+				else if (scoreValue3 >= 10 && scoreValue3 < 20)
 				{
 					clone1.GetComponent<Renderer>().material = Mat[SelectedMat[1]];
 					clone2.GetComponent<Renderer>().material = Mat[SelectedMat[1]];
 				}
-				else if (scoreValue3 > 20 && scoreValue3 < 41)
+				else if (scoreValue3 >= 20 && scoreValue3 < 41)
 				{
 					clone1.GetComponent<Renderer>().material = Mat[SelectedMat[2]];
 					clone2.GetComponent<Renderer>().material = Mat[SelectedMat[2]];
@@ -247,19 +247,19 @@ public class GameController : MonoBehaviour
 			else
 			{
 				int scoreValue3 = Score;
-				if (scoreValue3 > 80) { scoreValue3 /= 10; }
+				if (scoreValue3 > 80 && scoreValue3 <= 800) { scoreValue3 /= 10; }
 				if (scoreValue3 > 800) { scoreValue3 /= 100; }
 				if (scoreValue3 < 10)
 				{
 					clone1.GetComponent<Renderer>().material = Mat[SelectedMat[0] + 1];
 					clone2.GetComponent<Renderer>().material = Mat[SelectedMat[0] + 1];
 				}
-				else if (scoreValue3 > 10 && scoreValue3 < 20)
+				else if (scoreValue3 >= 10 && scoreValue3 < 20)
 				{
 					clone1.GetComponent<Renderer>().material = Mat[SelectedMat[1] + 1];
 					clone2.GetComponent<Renderer>().material = Mat[SelectedMat[1] + 1];
 				}
-				else if (scoreValue3 > 20 && scoreValue3 < 41)
+				else if (scoreValue3 >= 20 && scoreValue3 < 41)
 				{
 					clone1.GetComponent<Renderer>().material = Mat[SelectedMat[2] + 1];
 					clone2.GetComponent<Renderer>().material = Mat[SelectedMat[2] + 1];
@@ -416,10 +416,10 @@ public class GameController : MonoBehaviour
 			int Count = TempLeftWallList.Count - 402;
 			for (int i = 0; i < Count; i++)
 			{
-				Destroy(TempLeftWallList[i]);
-				TempLeftWallList.RemoveAt(i);
-				Destroy(TempRightWallList[i]);
-				TempRightWallList.RemoveAt(i);
+				Destroy(TempLeftWallList[0]);
+				TempLeftWallList.RemoveAt(0);
+				Destroy(TempRightWallList[0]);
+				TempRightWallList.RemoveAt(0);
 			}
 
 		}
@@ -487,6 +487,7 @@ public class GameController : MonoBehaviour
             else if (i > 47)
             {
                 BallType = "RARE";
+                CurrentcountryName = string.Empty;
             }
 
             if (i == 0 || i == 28 || i == 48)

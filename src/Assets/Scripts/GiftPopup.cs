@@ -55,9 +55,13 @@ public class GiftPopup : MonoBehaviour
         UiManager.Instance.ScorePanel.SetActive(false);
         UiManager.Instance.DummyBall.SetActive(false);
         LeanTween.init(GameController.Instance.LeantweenValue);
+        PlayViaShop.onClick.RemoveListener(PlayViaShopClick);
         PlayViaShop.onClick.AddListener(PlayViaShopClick);
+        PlayViaGameoVer.onClick.RemoveListener(PlayViaGameoverClick);
         PlayViaGameoVer.onClick.AddListener(PlayViaGameoverClick);
+        Rate.onClick.RemoveListener(OnClickRate);
         Rate.onClick.AddListener(OnClickRate);
+        Share.onClick.RemoveListener(OnClickShare);
         Share.onClick.AddListener(OnClickShare);
         StartCoroutine(BoxGiftTimer());
         Ball.GetComponent<Renderer>().material.mainTexture=GameController.Instance.BallTexture[PlayerPrefs.GetInt("currentplayingball")];

@@ -9,9 +9,11 @@ public class MainMenu : MonoBehaviour
     public void Show()
     {
         LeanTween.init(GameController.Instance.LeantweenValue);
+        LeaderBoard.onClick.RemoveListener(ShowLeaderBoard);
         LeaderBoard.onClick.AddListener(ShowLeaderBoard);
         gameObject.SetActive(true);
         StartCoroutine(ShowAnim());
+        Share.onClick.RemoveListener(OnClickSHare);
         Share.onClick.AddListener(OnClickSHare);
     }
     void ShowLeaderBoard()

@@ -16,7 +16,7 @@ public class RampBrakerColor : MonoBehaviour {
 	{      
         yield return new WaitForSeconds(0f);
         int ScoreValue = GameController.Instance.Score;
-        if (ScoreValue > 80)
+        if (ScoreValue > 80 && ScoreValue <= 800)
             ScoreValue /= 10;
         if (ScoreValue > 800)
             ScoreValue /= 100;

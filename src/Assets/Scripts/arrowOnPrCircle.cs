@@ -25,7 +25,7 @@ public class arrowOnPrCircle : MonoBehaviour
     {
         if (BallAction.Instance.gameObject.transform.position.z+50f>this.transform.position.z && arrowStart == false)
         {
-            if(PlayerPrefs.GetInt("countArrow")<5)
+            if(aClone != null)
             {
                 arrowStart = true;
                 aClone.SetActive(true);

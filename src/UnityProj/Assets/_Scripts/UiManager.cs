@@ -116,7 +116,7 @@ public class UiManager : MonoBehaviour {
 		string Time = PlayerPrefs.GetString ("gameexittime");
 		if (Time != string.Empty)
 		{
-			int diff = int.Parse (Time) - int.Parse (str1);
+			int diff = (int.Parse (Time) / 100 * 60 + int.Parse (Time) % 100) - (int.Parse (str1) / 100 * 60 + int.Parse (str1) % 100);
 			diff = Mathf.Abs (diff);
 			float Minut = diff / 60;
 			if (Minut < 24)
@@ -181,7 +181,7 @@ public class UiManager : MonoBehaviour {
 			if (i > 5) {
 				i = 1;
 			}
-			string dailyReward = i.ToString () + "|" + 84400;
+			string dailyReward = i.ToString () + "|" + 86400;
 			PlayerPrefs.SetString ("dailyrewarddata", dailyReward);
 			if (DailyRewardRoutine == null) {
 				DailyRewardRoutine = StartCoroutine (DailyRewardTimer ());
@@ -392,7 +392,6 @@ public class UiManager : MonoBehaviour {
 
 		string lb_id =  result.Message; 
 		Debug.Log("Score Submit Result for leaderboard  :" + lb_id );
-		GooglePlayManager.ActionScoreSubmited += OnScoreSubmited;
 	}
 	public void ShowLeaderBoard(){
 		if(Application.internetReachability != NetworkReachability.NotReachable){
