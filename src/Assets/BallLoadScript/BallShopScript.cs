@@ -91,7 +91,7 @@ public class BallShopScript : MonoBehaviour
     {
         Video.interactable = true;
         StartCoroutine(VideoInit());
-        LeanTween.init((int)GameController.Instance.LeantweenValue);
+        LeanTween.init(GameController.Instance.LeantweenValue);
         BallMain.SetActive(false);
         if (Instance == null)
         {
@@ -207,22 +207,22 @@ public class BallShopScript : MonoBehaviour
         BallMain.GetComponent<Renderer>().material.mainTexture = GameController.Instance.BallTexture[PlayerPrefs.GetInt("currentplayingball")];
         BallMain.GetComponent<LineRenderer>().material.mainTexture = GameController.Instance.TrailTextures[PlayerPrefs.GetInt("currentplayingball")];
         BallMain.SetActive(false);
-        LeanTween.moveLocal(TrailObject, new Vector3((float)-700, (float)-272, 0), 1f);
-        LeanTween.moveLocal(BallMain, new Vector3((float)-700, (float)-272, 0), 1f).setOnComplete(BallShow);
+        LeanTween.moveLocal(TrailObject, new Vector3(-700, -272, 0), 1f);
+        LeanTween.moveLocal(BallMain, new Vector3(-700, -272, 0), 1f).setOnComplete(BallShow);
 
     }
     void BallShow()
     {
         DestroyBall.SetActive(false);
         BallMain.SetActive(true);
-        LeanTween.moveLocal(BallMain, new Vector3(0, (float)-90, 0), 1f).setOnComplete(BallMoveUp);
+        LeanTween.moveLocal(BallMain, new Vector3(0, -90, 0), 1f).setOnComplete(BallMoveUp);
     }
 
     void BallMoveUp()
     {
         if (BallMain.activeInHierarchy)
         {
-            LeanTween.moveLocal(BallMain, new Vector3(-80, (float)56, 0), 1f).setOnComplete(BallMoveDown);
+            LeanTween.moveLocal(BallMain, new Vector3(-80, 56, 0), 1f).setOnComplete(BallMoveDown);
         }
     }
 
@@ -230,7 +230,7 @@ public class BallShopScript : MonoBehaviour
     {
         if (BallMain.activeInHierarchy)
         {
-            LeanTween.moveLocal(BallMain, new Vector3((float)0, (float)-90, 0), 1f).setOnComplete(BallMoveUp);
+            LeanTween.moveLocal(BallMain, new Vector3(0, -90, 0), 1f).setOnComplete(BallMoveUp);
         }
 
     }

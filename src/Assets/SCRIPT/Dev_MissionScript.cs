@@ -236,7 +236,7 @@ public class Dev_MissionScript : MonoBehaviour
         }
         int no = PlayerPrefs.GetInt("missioncomplete");
         MissionNo.text = "MISSION " + (1 + no).ToString();
-        float result = (float)(no % 3);
+        float result = no % 3;
         result /= 3;
 
         if (result > 0 && result < 0.34f)

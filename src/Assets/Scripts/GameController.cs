@@ -202,7 +202,7 @@ public class GameController : MonoBehaviour
 		}
 		for (int i = 0; i < count; i++)
 		{
-			GameObject clone1 = Instantiate<GameObject>(LeftWallList[Random.Range(0, LeftWallList.Count)]);
+			GameObject clone1 = Instantiate(LeftWallList[Random.Range(0, LeftWallList.Count)]);
 			clone1.transform.SetParent(LeftWallParent.transform, false);
 			GameObject clone2 = Instantiate(RightWallList[Random.Range(0, RightWallList.Count)]);
 			clone2.transform.SetParent(RightWallParent.transform, false);

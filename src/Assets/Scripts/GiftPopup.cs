@@ -117,11 +117,11 @@ public class GiftPopup : MonoBehaviour
         if(container.dataList[PlayerPrefs.GetInt("currentplayingball")].ID>27 && container.dataList[PlayerPrefs.GetInt("currentplayingball")].ID<48)
         {
             CountryData.SetActive(true);
-            CountryText.text=container.dataList[PlayerPrefs.GetInt("currentplayingball")]._CountryName+"";
+            CountryText.text=container.dataList[PlayerPrefs.GetInt("currentplayingball")]._CountryName;
         }else{
             CountryData.SetActive(false);
         }
-         BallTYpeText.text=container.dataList[PlayerPrefs.GetInt("currentplayingball")].ballType+"";
+         BallTYpeText.text=container.dataList[PlayerPrefs.GetInt("currentplayingball")].ballType;
         UIDATA.SetActive(true);
         DiamondVAlue.text=PlayerPrefs.GetInt("totaldiamondcollection")+"";
     }
