@@ -317,11 +317,7 @@ public class GameOver : MonoBehaviour {
             int val = 0;
             for (int i = 0; i < 48; i++)
             {
-                if (i == 0)
-                {
-                    val = val;
-                }
-                else
+                if (i != 0)
                 {
                     val += 1;
                 }
@@ -365,11 +361,7 @@ public class GameOver : MonoBehaviour {
             int val = 48;
             for (int i = 0; i < 32; i++)
             {
-                if (i == 0)
-                {
-                    val = val;
-                }
-                else
+                if (i != 0)
                 {
                     val += 1;
                 }
@@ -408,7 +400,6 @@ public class GameOver : MonoBehaviour {
             }
             else
             {
-                y1 = y1;
                 RarealertCointext.text = "GET " + y1 + " JUMP MORE";
             }
         }

@@ -504,8 +504,7 @@ public class GameController : MonoBehaviour
 
         ListContainer CompleteList = new ListContainer(AlldataList);
 
-        string Jsondata = JsonUtility.ToJson(CompleteList);
-        return Jsondata;
+        return JsonUtility.ToJson(CompleteList);
     }
 }
 

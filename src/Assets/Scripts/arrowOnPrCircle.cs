@@ -13,7 +13,7 @@ public class arrowOnPrCircle : MonoBehaviour
         {
             PlayerPrefs.SetInt("countArrow", PlayerPrefs.GetInt("countArrow") + 1);
             Vector3 aPrefabLocalPosition = new Vector3(boosterTransform.localPosition.x, boosterTransform.localPosition.y + 5f, boosterTransform.localPosition.z); 
-            aClone = Instantiate(arrowPrefab, new Vector3(boosterTransform.localPosition.x,boosterTransform.localPosition.y+5f,boosterTransform.localPosition.z), Quaternion.identity);
+            aClone = Instantiate(arrowPrefab, aPrefabLocalPosition, Quaternion.identity);
             aClone.transform.parent = boosterTransform.parent.transform;
             aClone.transform.localPosition = aPrefabLocalPosition;
             aClone.SetActive(false);

@@ -390,8 +390,7 @@ public class UiManager : MonoBehaviour {
 	private void OnScoreSubmited (GP_LeaderboardResult result) {
 		GooglePlayManager.ActionScoreSubmited -= OnScoreSubmited;
 
-		string lb_id =  result.Message; 
-		Debug.Log("Score Submit Result for leaderboard  :" + lb_id );
+		Debug.Log("Score Submit Result for leaderboard  :" + result.Message);
 	}
 	public void ShowLeaderBoard(){
 		if(Application.internetReachability != NetworkReachability.NotReachable){

@@ -10,9 +10,8 @@ public class trialrendrer : MonoBehaviour {
 		line = this.gameObject.GetComponent<LineRenderer>();
 		linePos = line.GetPosition (0);
 		linePos2 = line.GetPosition (1);
-		Vector3 range=new Vector3(0,24,75);
 		offset = linePos - new Vector3(-60,0,75);
-		offset2 = linePos2 - range;
+		offset2 = linePos2 - new Vector3(0,24,75);
 		InvokeRepeating ("moveLine", 0.02f, 0.005f);
 	}
 
