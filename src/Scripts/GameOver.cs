@@ -46,7 +46,7 @@ public class GameOver : MonoBehaviour {
     public int MissionPopupShowno;
     [HideInInspector]
     public bool IscoinAdd = true;
-    bool isvideoLaoded;
+    bool isVideoRewarded;
     #endregion
 
     private void Start() {
@@ -77,18 +77,18 @@ public class GameOver : MonoBehaviour {
     }
     void OnEnable() {
         Singleton<AndroidAdMobController>.Instance.OnRewardedVideoAdClosed += close;
-        Singleton<AndroidAdMobController>.Instance.OnRewarded += loadvideo;
+        Singleton<AndroidAdMobController>.Instance.OnRewarded += OnVideoRewarded;
         Debug.Log(GetType().Name + " Attech ::AndroidAdMobController.Instance.OnRewardedVideoAdClosed");
     }
     void OnDisable() {
         Debug.Log(GetType().Name + " Detech :: AndroidAdMobController.Instance.OnRewardedVideoAdClosed");
         Singleton<AndroidAdMobController>.Instance.OnRewardedVideoAdClosed -= close;
-        Singleton<AndroidAdMobController>.Instance.OnRewarded -= loadvideo;
+        Singleton<AndroidAdMobController>.Instance.OnRewarded -= OnVideoRewarded;
         StopAllCoroutines();
     }
-    void loadvideo(string data, int a)
+    void OnVideoRewarded(string data, int amount)
     {
-        isvideoLaoded = true;
+        isVideoRewarded = true;
     }
     public void StartVideo()
     {
@@ -102,15 +102,15 @@ public class GameOver : MonoBehaviour {
     }
     private void close()
     {
-        if(isvideoLaoded)
+        if(isVideoRewarded)
         {
             PlayerPrefs.SetInt("totaldiamondcollection", PlayerPrefs.GetInt("totaldiamondcollection") + Coin);
-            isvideoLaoded = false;
+            isVideoRewarded = false;
             LoadRewardedVideoAd();
         }
         else
         {
-            isvideoLaoded = false;
+            isVideoRewarded = false;
             LoadRewardedVideoAd();
         }
         

@@ -15,23 +15,23 @@ public class BallShopScript : MonoBehaviour
     public Button Video;
 
     public Button Facebook;
-    bool isvideoLaoded;
+    bool isVideoRewarded;
     public static BallShopScript Instance = null;
     private void OnEnable()
     {
         AndroidAdMobController.Instance.OnRewardedVideoAdClosed += close;
-        AndroidAdMobController.Instance.OnRewarded += loadvideo;
+        AndroidAdMobController.Instance.OnRewarded += OnVideoRewarded;
         Debug.Log(GetType().Name + " Attech ::AndroidAdMobController.Instance.OnRewardedVideoAdClosed");
     }
     private void OnDisable()
     {
         Debug.Log(GetType().Name + " Detech ::AndroidAdMobController.Instance.OnRewardedVideoAdClosed");
         AndroidAdMobController.Instance.OnRewardedVideoAdClosed -= close;
-        AndroidAdMobController.Instance.OnRewarded -= loadvideo;
+        AndroidAdMobController.Instance.OnRewarded -= OnVideoRewarded;
     }
-    void loadvideo(string data, int a)
+    void OnVideoRewarded(string data, int amount)
     {
-        isvideoLaoded = true;
+        isVideoRewarded = true;
     }
     // Use this for initialization
     void Start()
@@ -73,11 +73,11 @@ public class BallShopScript : MonoBehaviour
     void close()
     {
 
-        if (isvideoLaoded)
+        if (isVideoRewarded)
         {
             PlayerPrefs.SetInt("totaldiamondcollection", PlayerPrefs.GetInt("totaldiamondcollection") + 50);
             TotalCoin.text = PlayerPrefs.GetInt("totaldiamondcollection").ToString();
-            isvideoLaoded = false;
+            isVideoRewarded = false;
             LoadRewardedVideoAd();
         }
     }

@@ -10,7 +10,7 @@ public class Dev_MissionScript : MonoBehaviour
     public Button FB;
     public Button[] SkipVideoBTN, WatchTOUnlcok;
 
-    private bool isvideoLaoded;
+    private bool isVideoRewarded;
 
     public GameObject[] WatchVideoStartMission;
     public Sprite EnableSprite, DisableSprite, PinkSprite;
@@ -23,7 +23,7 @@ public class Dev_MissionScript : MonoBehaviour
     void OnEnable()
     {
         SA.Common.Pattern.Singleton<AndroidAdMobController>.Instance.OnRewardedVideoAdClosed += close;
-        SA.Common.Pattern.Singleton<AndroidAdMobController>.Instance.OnRewarded += loadvideo;
+        SA.Common.Pattern.Singleton<AndroidAdMobController>.Instance.OnRewarded += OnVideoRewarded;
         Debug.Log(GetType().Name + " Attech ::AndroidAdMobController.Instance.OnRewardedVideoAdClosed");
 
     }
@@ -31,7 +31,7 @@ public class Dev_MissionScript : MonoBehaviour
     {
         Debug.Log(GetType().Name + " Detech ::AndroidAdMobController.Instance.OnRewardedVideoAdClosed");
         SA.Common.Pattern.Singleton<AndroidAdMobController>.Instance.OnRewardedVideoAdClosed -= close;
-        SA.Common.Pattern.Singleton<AndroidAdMobController>.Instance.OnRewarded -= loadvideo;
+        SA.Common.Pattern.Singleton<AndroidAdMobController>.Instance.OnRewarded -= OnVideoRewarded;
         StopAllCoroutines();
     }
 
@@ -451,13 +451,13 @@ public class Dev_MissionScript : MonoBehaviour
 
     }
 
-    void loadvideo(string data, int a)
+    void OnVideoRewarded(string data, int amount)
     {
-        isvideoLaoded = true;
+        isVideoRewarded = true;
     }
     void close()
     {
-        if (isvideoLaoded)
+        if (isVideoRewarded)
         {
             if (TypeOfVideoWatching == 1)
             {
@@ -581,13 +581,13 @@ public class Dev_MissionScript : MonoBehaviour
                 }
 
             }
-            isvideoLaoded = false;
+            isVideoRewarded = false;
             LoadRewardedVideoAd();
 
         }
         else
         {
-            isvideoLaoded = false;
+            isVideoRewarded = false;
             LoadRewardedVideoAd();
         }
     }

@@ -58,7 +58,7 @@ public class AdManager : MonoBehaviour
         LoadRewardedVideoAd();
     }
 
-    public void ShowBannerInterstitial()                                     //inserstitial ad true
+    public void ShowInterstitialAd()                                     //inserstitial ad true
     {
         if (PlayerPrefs.GetInt("ShowAdd") == 0)
         {

@@ -86,7 +86,7 @@ public class BallAction : MonoBehaviour
 		if (Score > PlayerPrefs.GetInt("bestscore"))
 			PlayerPrefs.SetInt("bestscore", Score);
 		UiManager.Instance.SubmitScore(Score);
-		AdManager.instance.ShowBannerInterstitial();
+		AdManager.instance.ShowInterstitialAd();
 		UiManager.Instance.GameOverScript.Show();
 	}
 }
