@@ -176,9 +176,9 @@ public class GameOver : MonoBehaviour {
             NewBall.transform.GetChild(1).gameObject.GetComponent<Text>().text = (400 - PlayerPrefs.GetInt("totaldiamondcollection")).ToString();
         }
 
-        int x = PlayerPrefs.GetInt("totaljump");
-        int y = PlayerPrefs.GetInt("rereballcount");
-        if (x >= (y * 400))
+        int totalJump = PlayerPrefs.GetInt("totaljump");
+        int rareBallCount = PlayerPrefs.GetInt("rereballcount");
+        if (totalJump >= (rareBallCount * 400))
         {
             RareBall.gameObject.GetComponent<Image>().sprite = EnableButton;
             RareBall.transform.GetChild(1).gameObject.GetComponent<Text>().enabled = false;
@@ -314,19 +314,19 @@ public class GameOver : MonoBehaviour {
         if (UnityEngine.PlayerPrefs.GetInt("totaldiamondcollection") >= 400)
         {
             GetNewBall.Clear();
-            int val = 0;
+            int ballNo = 0;
             for (int i = 0; i < 48; i++)
             {
                 if (i != 0)
                 {
-                    val += 1;
+                    ballNo += 1;
                 }
-                GetNewBall.Add(val);
+                GetNewBall.Add(ballNo);
                 foreach (int j in UnLockedBall)
                 {
-                    if (val == j)
+                    if (ballNo == j)
                     {
-                        GetNewBall.Remove(val);
+                        GetNewBall.Remove(ballNo);
                     }
                 }
             }
@@ -353,24 +353,24 @@ public class GameOver : MonoBehaviour {
     void OnClickRareBall()
     {
         SoundManager.Instance.OncliCkSound();
-        int x = PlayerPrefs.GetInt("totaljump");
-        int y = PlayerPrefs.GetInt("rereballcount");
-        if (x >= (y * 400))
+        int totalJump = PlayerPrefs.GetInt("totaljump");
+        int rareBallCount = PlayerPrefs.GetInt("rereballcount");
+        if (totalJump >= (rareBallCount * 400))
         {
             GetNewBall.Clear();
-            int val = 48;
+            int ballNo = 48;
             for (int i = 0; i < 32; i++)
             {
                 if (i != 0)
                 {
-                    val += 1;
+                    ballNo += 1;
                 }
-                GetNewBall.Add(val);
+                GetNewBall.Add(ballNo);
                 foreach (int j in UnLockedBall)
                 {
-                    if (val == j)
+                    if (ballNo == j)
                     {
-                        GetNewBall.Remove(val);
+                        GetNewBall.Remove(ballNo);
                     }
                 }
             }
@@ -392,15 +392,15 @@ public class GameOver : MonoBehaviour {
         else
         {
             KeepPlayIngPopup.SetActive(true);
-            float y1 = (PlayerPrefs.GetInt("rereballcount") * 400) - PlayerPrefs.GetInt("totaljump");
-            if (y1 > 999)
+            float jumpsLeft = (PlayerPrefs.GetInt("rereballcount") * 400) - PlayerPrefs.GetInt("totaljump");
+            if (jumpsLeft > 999)
             {
-                y1 = y1 / 1000;
-                RarealertCointext.text = "GET " + y1 + "k JUMP MORE";
+                jumpsLeft = jumpsLeft / 1000;
+                RarealertCointext.text = "GET " + jumpsLeft + "k JUMP MORE";
             }
             else
             {
-                RarealertCointext.text = "GET " + y1 + " JUMP MORE";
+                RarealertCointext.text = "GET " + jumpsLeft + " JUMP MORE";
             }
         }
     }
@@ -570,20 +570,20 @@ public class GameOver : MonoBehaviour {
         LeanTween.moveLocalY(Brightness.gameObject, 100, 0.2f);
     }
 
-    void NewBallBtnUp()
+    void RareBallBtnUp()
     {
         LeanTween.moveLocalY(GetGemVideo.gameObject, -75, 0.2f).setOnComplete(BrighnessBtnUp);
         LeanTween.moveLocalY(RareBall.gameObject, -75, 0.2f).setOnComplete(BrighnessBtnUp);
     }
 
-    void RareBallBtnUp()
+    void NewBallBtnUp()
     {
-        LeanTween.moveLocalY(NewBall.gameObject, -250, 0.2f).setOnComplete(NewBallBtnUp);
+        LeanTween.moveLocalY(NewBall.gameObject, -250, 0.2f).setOnComplete(RareBallBtnUp);
     }
 
     void PresentReadyBtnUp()
     {
-        LeanTween.moveLocalY(PresentReady.gameObject, -425, 0.5f).setOnComplete(RareBallBtnUp);
+        LeanTween.moveLocalY(PresentReady.gameObject, -425, 0.5f).setOnComplete(NewBallBtnUp);
     }
 
     void RestartZoomIn()

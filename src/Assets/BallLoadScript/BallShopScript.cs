@@ -240,39 +240,39 @@ public class BallShopScript : MonoBehaviour
         DestroyBall.transform.position = BallMain.transform.position;
         DestroyBall.transform.localScale = BallMain.transform.localScale;
         DestroyBall.SetActive(true);
-        int total = PlayerPrefs.GetInt("currentplayingball");
-        if (total == 5 || total == 6 || total == 16 || total == 11 || total == 26 || total == 28 || total == 34 || total == 36 || total == 37 || total == 38 || total == 40 || total == 43 || total == 46 || total == 48 || total == 52 || total == 54 || total == 55 || total == 61 || total == 66 || total == 71 || total == 73 || total == 75 || total == 79)
+        int currentBall = PlayerPrefs.GetInt("currentplayingball");
+        if (currentBall == 5 || currentBall == 6 || currentBall == 16 || currentBall == 11 || currentBall == 26 || currentBall == 28 || currentBall == 34 || currentBall == 36 || currentBall == 37 || currentBall == 38 || currentBall == 40 || currentBall == 43 || currentBall == 46 || currentBall == 48 || currentBall == 52 || currentBall == 54 || currentBall == 55 || currentBall == 61 || currentBall == 66 || currentBall == 71 || currentBall == 73 || currentBall == 75 || currentBall == 79)
         {
             DestroyBall.GetComponent<Renderer>().material.color = BallAction.Instance.color[0];
             CurveObj.transform.GetChild(0).transform.gameObject.GetComponent<Renderer>().material.color = BallAction.Instance.color[0];
             CurveObj.transform.GetChild(2).transform.gameObject.GetComponent<Renderer>().material.color = BallAction.Instance.color[0];
 
         }
-        else if (total == 4 || total == 7 || total == 8 || total == 22 || total == 27 || total == 30 || total == 31 || total == 41 || total == 42 || total == 44 || total == 56 || total == 62 || total == 64 || total == 67 || total == 68 || total == 70 || total == 72 || total == 78)
+        else if (currentBall == 4 || currentBall == 7 || currentBall == 8 || currentBall == 22 || currentBall == 27 || currentBall == 30 || currentBall == 31 || currentBall == 41 || currentBall == 42 || currentBall == 44 || currentBall == 56 || currentBall == 62 || currentBall == 64 || currentBall == 67 || currentBall == 68 || currentBall == 70 || currentBall == 72 || currentBall == 78)
         {
             DestroyBall.GetComponent<Renderer>().material.color = BallAction.Instance.color[1];
             CurveObj.transform.GetChild(0).transform.gameObject.GetComponent<Renderer>().material.color = BallAction.Instance.color[1];
             CurveObj.transform.GetChild(2).transform.gameObject.GetComponent<Renderer>().material.color = BallAction.Instance.color[1];
         }
-        else if (total == 14 || total == 15 || total == 17 || total == 21)
+        else if (currentBall == 14 || currentBall == 15 || currentBall == 17 || currentBall == 21)
         {
             DestroyBall.GetComponent<Renderer>().material.color = BallAction.Instance.color[2];
             CurveObj.transform.GetChild(0).transform.gameObject.GetComponent<Renderer>().material.color = BallAction.Instance.color[2];
             CurveObj.transform.GetChild(2).transform.gameObject.GetComponent<Renderer>().material.color = BallAction.Instance.color[2];
         }
-        else if (total == 1 || total == 2 || total == 13 || total == 24 || total == 29 || total == 35 || total == 45 || total == 48 || total == 57 || total == 65 || total == 74 || total == 79)
+        else if (currentBall == 1 || currentBall == 2 || currentBall == 13 || currentBall == 24 || currentBall == 29 || currentBall == 35 || currentBall == 45 || currentBall == 48 || currentBall == 57 || currentBall == 65 || currentBall == 74 || currentBall == 79)
         {
             DestroyBall.GetComponent<Renderer>().material.color = BallAction.Instance.color[3];
             CurveObj.transform.GetChild(0).transform.gameObject.GetComponent<Renderer>().material.color = BallAction.Instance.color[3];
             CurveObj.transform.GetChild(2).transform.gameObject.GetComponent<Renderer>().material.color = BallAction.Instance.color[3];
         }
-        else if (total == 10 || total == 12 || total == 18 || total == 20 || total == 23 || total == 25 || total == 32 || total == 39 || total == 47 || total == 50 || total == 51 || total == 53 || total == 58 || total == 59 || total == 69 || total == 77)
+        else if (currentBall == 10 || currentBall == 12 || currentBall == 18 || currentBall == 20 || currentBall == 23 || currentBall == 25 || currentBall == 32 || currentBall == 39 || currentBall == 47 || currentBall == 50 || currentBall == 51 || currentBall == 53 || currentBall == 58 || currentBall == 59 || currentBall == 69 || currentBall == 77)
         {
             DestroyBall.GetComponent<Renderer>().material.color = BallAction.Instance.color[4];
             CurveObj.transform.GetChild(0).transform.gameObject.GetComponent<Renderer>().material.color = BallAction.Instance.color[4];
             CurveObj.transform.GetChild(2).transform.gameObject.GetComponent<Renderer>().material.color = BallAction.Instance.color[4];
         }
-        else if (total == 0 || total == 3 || total == 9 || total == 19 || total == 49 || total == 60 || total == 63 || total == 76)
+        else if (currentBall == 0 || currentBall == 3 || currentBall == 9 || currentBall == 19 || currentBall == 49 || currentBall == 60 || currentBall == 63 || currentBall == 76)
         {
             DestroyBall.GetComponent<Renderer>().material.color = BallAction.Instance.color[5];
             CurveObj.transform.GetChild(0).transform.gameObject.GetComponent<Renderer>().material.color = BallAction.Instance.color[5];

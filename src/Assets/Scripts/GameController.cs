@@ -132,25 +132,25 @@ public class GameController : MonoBehaviour
 			}
 			else
 			{
-				int scoreValue2 = Score;
-				if (scoreValue2 > 80 && scoreValue2 <= 800) { scoreValue2 /= 10; }
-				if (scoreValue2 > 800) { scoreValue2 /= 100; }
-				if (scoreValue2 >= 10 && scoreValue2 < 20)
+				int scoreValue = Score;
+				if (scoreValue > 80 && scoreValue <= 800) { scoreValue /= 10; }
+				if (scoreValue > 800) { scoreValue /= 100; }
+				if (scoreValue >= 10 && scoreValue < 20)
 				{
 					TempLeftWallList[i].GetComponent<Renderer>().material = Mat[SelectedMat[1] + 1];
 					TempRightWallList[i].GetComponent<Renderer>().material = Mat[SelectedMat[1] + 1];
 				}
-				else if (scoreValue2 >= 20 && scoreValue2 < 41)
+				else if (scoreValue >= 20 && scoreValue < 41)
 				{
 					TempLeftWallList[i].GetComponent<Renderer>().material = Mat[SelectedMat[2] + 1];
 					TempRightWallList[i].GetComponent<Renderer>().material = Mat[SelectedMat[2] + 1];
 				}
-				else if (scoreValue2 > 40 && scoreValue2 < 61)
+				else if (scoreValue > 40 && scoreValue < 61)
 				{
 					TempLeftWallList[i].GetComponent<Renderer>().material = Mat[SelectedMat[3] + 1];
 					TempRightWallList[i].GetComponent<Renderer>().material = Mat[SelectedMat[3] + 1];
 				}
-				else if (scoreValue2 > 60 && scoreValue2 < 81)
+				else if (scoreValue > 60 && scoreValue < 81)
 				{
 					TempLeftWallList[i].GetComponent<Renderer>().material = Mat[SelectedMat[4] + 1];
 					TempRightWallList[i].GetComponent<Renderer>().material = Mat[SelectedMat[4] + 1];
@@ -202,82 +202,82 @@ public class GameController : MonoBehaviour
 		}
 		for (int i = 0; i < count; i++)
 		{
-			GameObject clone1 = Instantiate(LeftWallList[Random.Range(0, LeftWallList.Count)]);
-			clone1.transform.SetParent(LeftWallParent.transform, false);
-			GameObject clone2 = Instantiate(RightWallList[Random.Range(0, RightWallList.Count)]);
-			clone2.transform.SetParent(RightWallParent.transform, false);
+			GameObject leftWall = Instantiate(LeftWallList[Random.Range(0, LeftWallList.Count)]);
+			leftWall.transform.SetParent(LeftWallParent.transform, false);
+			GameObject rightWall = Instantiate(RightWallList[Random.Range(0, RightWallList.Count)]);
+			rightWall.transform.SetParent(RightWallParent.transform, false);
 
-			clone2.transform.position = new Vector3(Width, 0, LastWallPos + 2.4f);
-			clone1.transform.position = new Vector3(-Width, 0, LastWallPos + 2.4f);
+			rightWall.transform.position = new Vector3(Width, 0, LastWallPos + 2.4f);
+			leftWall.transform.position = new Vector3(-Width, 0, LastWallPos + 2.4f);
 
 			//Material
 
 			int value1 = (i % 2);
 			if (value1 == 0)
 			{
-				int scoreValue3 = Score;
-				if (scoreValue3 > 80 && scoreValue3 <= 800) { scoreValue3 /= 10; }
-				if (scoreValue3 > 800) { scoreValue3 /= 100; }
-				if (scoreValue3 < 10)
+				int scoreValue = Score;
+				if (scoreValue > 80 && scoreValue <= 800) { scoreValue /= 10; }
+				if (scoreValue > 800) { scoreValue /= 100; }
+				if (scoreValue < 10)
 				{
-					clone1.GetComponent<Renderer>().material = Mat[SelectedMat[0]];
-					clone2.GetComponent<Renderer>().material = Mat[SelectedMat[0]];
+					leftWall.GetComponent<Renderer>().material = Mat[SelectedMat[0]];
+					rightWall.GetComponent<Renderer>().material = Mat[SelectedMat[0]];
 				}
-				else if (scoreValue3 >= 10 && scoreValue3 < 20)
+				else if (scoreValue >= 10 && scoreValue < 20)
 				{
-					clone1.GetComponent<Renderer>().material = Mat[SelectedMat[1]];
-					clone2.GetComponent<Renderer>().material = Mat[SelectedMat[1]];
+					leftWall.GetComponent<Renderer>().material = Mat[SelectedMat[1]];
+					rightWall.GetComponent<Renderer>().material = Mat[SelectedMat[1]];
 				}
-				else if (scoreValue3 >= 20 && scoreValue3 < 41)
+				else if (scoreValue >= 20 && scoreValue < 41)
 				{
-					clone1.GetComponent<Renderer>().material = Mat[SelectedMat[2]];
-					clone2.GetComponent<Renderer>().material = Mat[SelectedMat[2]];
+					leftWall.GetComponent<Renderer>().material = Mat[SelectedMat[2]];
+					rightWall.GetComponent<Renderer>().material = Mat[SelectedMat[2]];
 				}
-				else if (scoreValue3 > 40 && scoreValue3 < 61)
+				else if (scoreValue > 40 && scoreValue < 61)
 				{
-					clone1.GetComponent<Renderer>().material = Mat[SelectedMat[3]];
-					clone2.GetComponent<Renderer>().material = Mat[SelectedMat[3]];
+					leftWall.GetComponent<Renderer>().material = Mat[SelectedMat[3]];
+					rightWall.GetComponent<Renderer>().material = Mat[SelectedMat[3]];
 				}
-				else if (scoreValue3 > 60 && scoreValue3 < 81)
+				else if (scoreValue > 60 && scoreValue < 81)
 				{
-					clone1.GetComponent<Renderer>().material = Mat[SelectedMat[4]];
-					clone2.GetComponent<Renderer>().material = Mat[SelectedMat[4]];
+					leftWall.GetComponent<Renderer>().material = Mat[SelectedMat[4]];
+					rightWall.GetComponent<Renderer>().material = Mat[SelectedMat[4]];
 				}
 			}
 			else
 			{
-				int scoreValue3 = Score;
-				if (scoreValue3 > 80 && scoreValue3 <= 800) { scoreValue3 /= 10; }
-				if (scoreValue3 > 800) { scoreValue3 /= 100; }
-				if (scoreValue3 < 10)
+				int scoreValue = Score;
+				if (scoreValue > 80 && scoreValue <= 800) { scoreValue /= 10; }
+				if (scoreValue > 800) { scoreValue /= 100; }
+				if (scoreValue < 10)
 				{
-					clone1.GetComponent<Renderer>().material = Mat[SelectedMat[0] + 1];
-					clone2.GetComponent<Renderer>().material = Mat[SelectedMat[0] + 1];
+					leftWall.GetComponent<Renderer>().material = Mat[SelectedMat[0] + 1];
+					rightWall.GetComponent<Renderer>().material = Mat[SelectedMat[0] + 1];
 				}
-				else if (scoreValue3 >= 10 && scoreValue3 < 20)
+				else if (scoreValue >= 10 && scoreValue < 20)
 				{
-					clone1.GetComponent<Renderer>().material = Mat[SelectedMat[1] + 1];
-					clone2.GetComponent<Renderer>().material = Mat[SelectedMat[1] + 1];
+					leftWall.GetComponent<Renderer>().material = Mat[SelectedMat[1] + 1];
+					rightWall.GetComponent<Renderer>().material = Mat[SelectedMat[1] + 1];
 				}
-				else if (scoreValue3 >= 20 && scoreValue3 < 41)
+				else if (scoreValue >= 20 && scoreValue < 41)
 				{
-					clone1.GetComponent<Renderer>().material = Mat[SelectedMat[2] + 1];
-					clone2.GetComponent<Renderer>().material = Mat[SelectedMat[2] + 1];
+					leftWall.GetComponent<Renderer>().material = Mat[SelectedMat[2] + 1];
+					rightWall.GetComponent<Renderer>().material = Mat[SelectedMat[2] + 1];
 				}
-				else if (scoreValue3 > 40 && scoreValue3 < 61)
+				else if (scoreValue > 40 && scoreValue < 61)
 				{
-					clone1.GetComponent<Renderer>().material = Mat[SelectedMat[3] + 1];
-					clone2.GetComponent<Renderer>().material = Mat[SelectedMat[3] + 1];
+					leftWall.GetComponent<Renderer>().material = Mat[SelectedMat[3] + 1];
+					rightWall.GetComponent<Renderer>().material = Mat[SelectedMat[3] + 1];
 				}
-				else if (scoreValue3 > 60 && scoreValue3 < 81)
+				else if (scoreValue > 60 && scoreValue < 81)
 				{
-					clone1.GetComponent<Renderer>().material = Mat[SelectedMat[4] + 1];
-					clone2.GetComponent<Renderer>().material = Mat[SelectedMat[4] + 1];
+					leftWall.GetComponent<Renderer>().material = Mat[SelectedMat[4] + 1];
+					rightWall.GetComponent<Renderer>().material = Mat[SelectedMat[4] + 1];
 				}
 			}
 
-			TempRightWallList.Add(clone2);
-			TempLeftWallList.Add(clone1);
+			TempRightWallList.Add(rightWall);
+			TempLeftWallList.Add(leftWall);
 			LastWallPos = LastWallPos + 2.4f;
 		}
 	}

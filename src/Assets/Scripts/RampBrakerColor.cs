@@ -9,10 +9,10 @@ public class RampBrakerColor : MonoBehaviour {
     // Use this for initialization
     void Start ()
     {		
-		StartCoroutine(ChangeC());    	
+		StartCoroutine(ChangeColor());    	
     }
 
-	IEnumerator ChangeC()
+	IEnumerator ChangeColor()
 	{      
         yield return new WaitForSeconds(0f);
         int ScoreValue = GameController.Instance.Score;
@@ -20,36 +20,36 @@ public class RampBrakerColor : MonoBehaviour {
             ScoreValue /= 10;
         if (ScoreValue > 800)
             ScoreValue /= 100;
-        foreach (GameObject Brakers in GO)
+        foreach (GameObject Braker in GO)
         {
             if (ScoreValue < 10)
             {
-                Brakers.GetComponent<Renderer>().material = GameController.Instance.Mat[GameController.Instance.SelectedMat[0]];
+                Braker.GetComponent<Renderer>().material = GameController.Instance.Mat[GameController.Instance.SelectedMat[0]];
 
             }
             else if (ScoreValue >= 10 && ScoreValue < 20)
             {
-                Brakers.GetComponent<Renderer>().material = GameController.Instance.Mat[GameController.Instance.SelectedMat[1]];
+                Braker.GetComponent<Renderer>().material = GameController.Instance.Mat[GameController.Instance.SelectedMat[1]];
             }
             else if (ScoreValue >= 20 && ScoreValue < 41)
             {
-                Brakers.GetComponent<Renderer>().material = GameController.Instance.Mat[GameController.Instance.SelectedMat[2]];
+                Braker.GetComponent<Renderer>().material = GameController.Instance.Mat[GameController.Instance.SelectedMat[2]];
 
             }
             else if (ScoreValue > 40 && ScoreValue < 61)
             {
 
-                Brakers.GetComponent<Renderer>().material = GameController.Instance.Mat[GameController.Instance.SelectedMat[3]];
+                Braker.GetComponent<Renderer>().material = GameController.Instance.Mat[GameController.Instance.SelectedMat[3]];
 
             }
             else if (ScoreValue > 60 && ScoreValue < 81)
             {
 
-                Brakers.GetComponent<Renderer>().material = GameController.Instance.Mat[GameController.Instance.SelectedMat[4]];
+                Braker.GetComponent<Renderer>().material = GameController.Instance.Mat[GameController.Instance.SelectedMat[4]];
 
             }
 
         }
-        StartCoroutine(ChangeC());
+        StartCoroutine(ChangeColor());
 	}
 }

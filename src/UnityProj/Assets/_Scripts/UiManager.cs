@@ -112,25 +112,25 @@ public class UiManager : MonoBehaviour {
 			ScorePanel.SetActive (true);
 		}
 		MoveLeft ();
-		var str1 = System.DateTime.Now.ToString ("HHmm");
-		string Time = PlayerPrefs.GetString ("gameexittime");
-		if (Time != string.Empty)
+		var now = System.DateTime.Now.ToString ("HHmm");
+		string exitTime = PlayerPrefs.GetString ("gameexittime");
+		if (exitTime != string.Empty)
 		{
-			int diff = (int.Parse (Time) / 100 * 60 + int.Parse (Time) % 100) - (int.Parse (str1) / 100 * 60 + int.Parse (str1) % 100);
+			int diff = (int.Parse (exitTime) / 100 * 60 + int.Parse (exitTime) % 100) - (int.Parse (now) / 100 * 60 + int.Parse (now) % 100);
 			diff = Mathf.Abs (diff);
 			float Minut = diff / 60;
 			if (Minut < 24)
 			{
 				string Data = PlayerPrefs.GetString ("dailyrewarddata");
 				string[] splitString = Data.Split (new string [] { "|" }, System.StringSplitOptions.None);
-				int Button = int.Parse (splitString [1]);
+				int TimerValue = int.Parse (splitString [1]);
 				int DiffTime= 60 * diff;
-				if (DiffTime < Button) {
+				if (DiffTime < TimerValue) {
 
-					Button = Button - DiffTime;
+					TimerValue = TimerValue - DiffTime;
 				}
 			
-				string datapass = splitString [0] + "|" + Button;
+				string datapass = splitString [0] + "|" + TimerValue;
 				PlayerPrefs.SetString ("dailyrewarddata", datapass);
 			}
 
@@ -231,9 +231,9 @@ public class UiManager : MonoBehaviour {
 
 	public void GameLeft()
 	{
-		var str1 = System.DateTime.Now.ToString ("HHmm");
-		PlayerPrefs.SetString ("gameexittime", str1);
-		Debug.Log (str1);
+		var now = System.DateTime.Now.ToString ("HHmm");
+		PlayerPrefs.SetString ("gameexittime", now);
+		Debug.Log (now);
 		Application.Quit ();
 	}
 	void MoveLeft()
@@ -266,9 +266,9 @@ public class UiManager : MonoBehaviour {
 		LeanTween.moveLocalX (Hand, 270, 0.4f).setOnComplete(MoveLeft);
 	}
 
-	public void OnClickSetting(string  IsMenuname)
+	public void OnClickSetting(string  menuName)
 	{
-		switch (IsMenuname) {
+		switch (menuName) {
 		case "MainMenu":
 			IsSettonClickMainMenu = true;
 			StartCoroutine (MainMenuScript.ShowSettingWithAnim());
@@ -282,7 +282,7 @@ public class UiManager : MonoBehaviour {
 		}
 	}
 
-	public void OnClickBallShop(string  IsMenuName)
+	public void OnClickBallShop(string  menuName)
 	{
 		SoundManager.Instance.OncliCkSound ();
 		GameController.Instance.HeadingPanel.SetActive (false);
@@ -296,7 +296,7 @@ public class UiManager : MonoBehaviour {
 		GameController.Instance.AnimAteBreakerParent.SetActive (false);
 		RenderSettings.fog = false;
 		ScorePanel.SetActive (false);
-		switch (IsMenuName) {
+		switch (menuName) {
 		case "MainMenu":
 			IsShopClickMainMenu = true;
 			StartCoroutine (MainMenuScript.ShowBallShopWithAnim());
