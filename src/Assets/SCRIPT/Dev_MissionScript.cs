@@ -46,7 +46,7 @@ public class Dev_MissionScript : MonoBehaviour
             SkipVideoBTN[0].gameObject.SetActive(true);
             WatchTOUnlcok[0].gameObject.SetActive(false);
             PlayerPrefs.SetInt("mission1", 1);
-            this.PostNotification("stopmissiontimer", 1);
+            this.PostNotification(UiManager.STOP_MISSION_TIMER, 1);
 
         }
 
@@ -183,7 +183,7 @@ public class Dev_MissionScript : MonoBehaviour
                 }
 
                 PlayerPrefs.SetInt("mission", 5 * 60);
-                this.PostNotification("startmissiontimer", 1);
+                this.PostNotification(UiManager.START_MISSION_TIMER, 1);
                 Mission3.GetComponent<Button>().interactable = false;
                 break;
 
@@ -495,7 +495,7 @@ public class Dev_MissionScript : MonoBehaviour
                         Mission1CompVideo.SetActive(false);
                         SkipVideoBTN[0].interactable = false;
                         PlayerPrefs.SetInt("mission1", 2);
-                        this.PostNotification("stopmissiontimer", 1);
+                        this.PostNotification(UiManager.STOP_MISSION_TIMER, 1);
                         break;
                     case 2:
                         CollectCoinBtn[1].SetActive(true);
@@ -558,7 +558,7 @@ public class Dev_MissionScript : MonoBehaviour
                         SkipVideoBTN[0].interactable = false;
                         Mission1.GetComponent<Image>().sprite = PinkSprite;
                         PlayerPrefs.SetInt("mission1", 2);
-                        this.PostNotification("stopmissiontimer", 1);
+                        this.PostNotification(UiManager.STOP_MISSION_TIMER, 1);
                         break;
                     case 2:
                         MissionNo.text = "MISSION COMPLETED";
